@@ -1,0 +1,47 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in's state is static: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts from fresh PlayerPrefs, with what the game prints captured.
+/// </summary>
+public abstract class Play
+{
+    protected readonly StringWriter output = new StringWriter();
+
+    protected Play()
+    {
+        Scenes.Register();
+        PlayerPrefs.DeleteAll();
+        Engine.quitRequested = false;
+        Console.SetOut(output);
+    }
+
+    /// <summary>
+    /// Loads the host's scene and runs its first frame, as the host does at its start.
+    /// </summary>
+    protected static void Start(string scene)
+    {
+        Engine.LoadScene(scene);
+        Engine.RunFrame();
+    }
+
+    protected static void Run(string command)
+    {
+        Program.Run(command);
+    }
+
+    protected static Engine.Drawing Drawn(string style)
+    {
+        return Engine.drawn.Find(d => d.style == style);
+    }
+
+    protected static bool Shows(string text)
+    {
+        return Engine.drawn.Exists(d => d.text == text);
+    }
+}
