@@ -23,8 +23,20 @@ public static class Scenes
         new GameObject("Splash").AddComponent<Splash>().splashGUI = Style("splash");
     }
 
+    private static AudioClip Sound(string name)
+    {
+        return new AudioClip { name = name };
+    }
+
     private static void BuildMainMenu()
     {
+        Menu menu = new GameObject("Menu").AddComponent<Menu>();
+        menu.playButton = Style("play");
+        menu.scoreButton = Style("score");
+        menu.rateButton = Style("rate");
+        menu.quitButton = Style("quit");
+        menu.backgroundTexture = Style("background");
+        menu.buttonClickSound = Sound("click");
     }
 
     private static void BuildLevelOne()
@@ -33,9 +45,26 @@ public static class Scenes
 
     private static void BuildPassedLeaderboard()
     {
+        PassedLeaderboard board = new GameObject("PassedLeaderboard").AddComponent<PassedLeaderboard>();
+        board.backgroundTexture = Style("background");
+        board.PassedTexture = Style("passed");
+        board.playAgainButton = Style("playAgain");
+        board.quitButton = Style("quit");
+        board.rateButton = Style("rate");
+        board.nextLevelButton = Style("nextLevel");
+        board.myFont = new Font { name = "glow" };
+        board.buttonClickSound = Sound("click");
     }
 
     private static void BuildLeaderboard()
     {
+        FailedLeaderboard board = new GameObject("FailedLeaderboard").AddComponent<FailedLeaderboard>();
+        board.backgroundTexture = Style("background");
+        board.FailedTexture = Style("failed");
+        board.playAgainButton = Style("playAgain");
+        board.quitButton = Style("quit");
+        board.rateButton = Style("rate");
+        board.myFont = new Font { name = "glow" };
+        board.buttonClickSound = Sound("click");
     }
 }

@@ -7,7 +7,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts from fresh PlayerPrefs, with what the game prints captured.
+/// Each test starts from fresh PlayerPrefs, after the last test's scene has left, with what the game prints captured.
 /// </summary>
 public abstract class Play
 {
@@ -16,6 +16,7 @@ public abstract class Play
     protected Play()
     {
         Scenes.Register();
+        Engine.LoadScene("Splash");
         PlayerPrefs.DeleteAll();
         Engine.quitRequested = false;
         Console.SetOut(output);
