@@ -39,8 +39,51 @@ public static class Scenes
         menu.buttonClickSound = Sound("click");
     }
 
+    /// <summary>
+    /// A named object at position, with a box collider of that size.
+    /// </summary>
+    private static GameObject Solid(string name, string tag, Vector3 position, Vector3 size, bool isTrigger)
+    {
+        GameObject gameObject = new GameObject(name) { tag = tag };
+        gameObject.transform.position = position;
+        Collider collider = gameObject.AddComponent<Collider>();
+        collider.size = size;
+        collider.isTrigger = isTrigger;
+        return gameObject;
+    }
+
+    /// <summary>
+    /// Sets one of the numbered fields (flag1 to flag20 and the like) that a script names.
+    /// </summary>
+    private static void Assign(object script, string field, object value)
+    {
+        script.GetType().GetField(field).SetValue(script, value);
+    }
+
+    /// <summary>
+    /// The field runs from -1450 to 1450 in x and z, inside four walls; the player starts at its
+    /// centre, and the flags wait off the field until PlayerMovement puts 10 of them on slots.
+    /// </summary>
     private static void BuildLevelOne()
     {
+        Vector3 carSize = new Vector3(30, 30, 30);
+        GameObject player = Solid("Player", "player", new Vector3(0, 17, 0), carSize, false);
+        PlayerMovement movement = player.AddComponent<PlayerMovement>();
+        movement.leftcustomButton = Style("left");
+        movement.rightcustomButton = Style("right");
+        movement.upcustomButton = Style("up");
+        movement.downcustomButton = Style("down");
+        movement.scoreBackground = Style("scoreBackground");
+        movement.myFont = new Font { name = "glow" };
+        movement.GetFlagsSound = Sound("flag");
+        for (int i = 1; i <= 20; i++)
+        {
+            Assign(movement, "flag" + i, Solid("Flag" + i, "flag", new Vector3(5000, 17, 100 * i), carSize, false).transform);
+        }
+        Solid("WallNorth", "Untagged", new Vector3(0, 17, 1475), new Vector3(3000, 200, 50), false);
+        Solid("WallSouth", "Untagged", new Vector3(0, 17, -1475), new Vector3(3000, 200, 50), false);
+        Solid("WallEast", "Untagged", new Vector3(1475, 17, 0), new Vector3(50, 200, 3000), false);
+        Solid("WallWest", "Untagged", new Vector3(-1475, 17, 0), new Vector3(50, 200, 3000), false);
     }
 
     private static void BuildPassedLeaderboard()
