@@ -62,11 +62,14 @@ public static class Scenes
 
     /// <summary>
     /// The field runs from -1450 to 1450 in x and z, inside four walls; the player starts at its
-    /// centre, and the flags wait off the field until PlayerMovement puts 10 of them on slots.
+    /// centre, the flags wait off the field until PlayerMovement puts 10 of them on slots, and the
+    /// enemies start 1000 from the centre. The minimap lies at x -3500, at a tenth of the scale.
     /// </summary>
     private static void BuildLevelOne()
     {
         Vector3 carSize = new Vector3(30, 30, 30);
+        Vector3 markerSize = new Vector3(3, 3, 3);
+        Vector3 onMap = new Vector3(-3500, 50.1f, 0);
         GameObject player = Solid("Player", "player", new Vector3(0, 17, 0), carSize, false);
         PlayerMovement movement = player.AddComponent<PlayerMovement>();
         movement.leftcustomButton = Style("left");
@@ -76,14 +79,44 @@ public static class Scenes
         movement.scoreBackground = Style("scoreBackground");
         movement.myFont = new Font { name = "glow" };
         movement.GetFlagsSound = Sound("flag");
+        Transform[] flags = new Transform[21];
         for (int i = 1; i <= 20; i++)
         {
-            Assign(movement, "flag" + i, Solid("Flag" + i, "flag", new Vector3(5000, 17, 100 * i), carSize, false).transform);
+            flags[i] = Solid("Flag" + i, "flag", new Vector3(5000, 17, 100 * i), carSize, false).transform;
+            Assign(movement, "flag" + i, flags[i]);
         }
         Solid("WallNorth", "Untagged", new Vector3(0, 17, 1475), new Vector3(3000, 200, 50), false);
         Solid("WallSouth", "Untagged", new Vector3(0, 17, -1475), new Vector3(3000, 200, 50), false);
         Solid("WallEast", "Untagged", new Vector3(1475, 17, 0), new Vector3(50, 200, 3000), false);
         Solid("WallWest", "Untagged", new Vector3(-1475, 17, 0), new Vector3(50, 200, 3000), false);
+        GameObject boom = new GameObject("Boom");
+        boom.transform.position = new Vector3(5000, -1000, 0);
+        Vector3[] enemyStarts = { new Vector3(1000, 17, 0), new Vector3(-1000, 17, 0), new Vector3(0, 17, 1000), new Vector3(0, 17, -1000) };
+        Transform[] enemies = new Transform[5];
+        for (int i = 1; i <= 4; i++)
+        {
+            GameObject enemy = Solid("Enemy" + i, "enemy", enemyStarts[i - 1], new Vector3(40, 40, 40), true);
+            enemy.AddComponent<EnemyMovement>().boomObject = boom;
+            enemies[i] = enemy.transform;
+        }
+
+        Map map = new GameObject("Map").AddComponent<Map>();
+        map.player = player.transform;
+        GameObject playerMarker = Solid("MapPlayer", "Untagged", onMap, markerSize, true);
+        playerMarker.AddComponent<mapPlayer>();
+        map.mapPlayer = playerMarker.transform;
+        for (int i = 1; i <= 4; i++)
+        {
+            Assign(map, "enemy" + i, enemies[i]);
+            GameObject enemyMarker = new GameObject("MapEnemy" + i);
+            enemyMarker.transform.position = onMap;
+            Assign(map, "mapEnemy" + i, enemyMarker.transform);
+        }
+        for (int i = 1; i <= 20; i++)
+        {
+            Assign(map, "flag" + i, flags[i]);
+            Assign(map, "mapflag" + i, Solid("MapFlag" + i, "mapFlag", onMap, markerSize, false).transform);
+        }
     }
 
     private static void BuildPassedLeaderboard()

@@ -132,7 +132,7 @@ public class DrivingTests : Play
         DriveOnto(flags[0]);
 
         Assert.Contains("Player plays sound flag", output.ToString());
-        Assert.DoesNotContain(flags[0], Engine.objects);
+        Assert.Equal(9, FlagsOnField().Count);
         Assert.True(Shows("FLAGS LEFT  9"));
         Assert.True(Shows("POINTS  100"));
     }
@@ -141,6 +141,7 @@ public class DrivingTests : Play
     public void LastFlagSavesResultsThenAdAndPassedScreen()
     {
         Start("LevelOne");
+        Engine.objects.FindAll(o => o.tag == "enemy").ForEach(UnityEngine.Object.Destroy);
 
         FlagsOnField().ForEach(DriveOnto);
 

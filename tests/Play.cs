@@ -36,6 +36,19 @@ public abstract class Play
         Program.Run(command);
     }
 
+    protected static GameObject Find(string name)
+    {
+        return Engine.objects.Find(o => o.name == name);
+    }
+
+    /// <summary>
+    /// Equal within a hundredth on each axis.
+    /// </summary>
+    protected static void Near(Vector3 expected, Vector3 actual)
+    {
+        Assert.True(Math.Abs(expected.x - actual.x) < 0.01f && Math.Abs(expected.y - actual.y) < 0.01f && Math.Abs(expected.z - actual.z) < 0.01f, expected + " != " + actual);
+    }
+
     protected static Engine.Drawing Drawn(string style)
     {
         return Engine.drawn.Find(d => d.style == style);
