@@ -18,14 +18,14 @@ public static class Scenes
         return new GUIStyle { name = name };
     }
 
-    private static void BuildSplash()
-    {
-        new GameObject("Splash").AddComponent<Splash>().splashGUI = Style("splash");
-    }
-
     private static AudioClip Sound(string name)
     {
         return new AudioClip { name = name };
+    }
+
+    private static void BuildSplash()
+    {
+        new GameObject("Splash").AddComponent<Splash>().splashGUI = Style("splash");
     }
 
     private static void BuildMainMenu()
@@ -89,6 +89,7 @@ public static class Scenes
         Solid("WallSouth", "Untagged", new Vector3(0, 17, -1475), new Vector3(3000, 200, 50), false);
         Solid("WallEast", "Untagged", new Vector3(1475, 17, 0), new Vector3(50, 200, 3000), false);
         Solid("WallWest", "Untagged", new Vector3(-1475, 17, 0), new Vector3(50, 200, 3000), false);
+        // The explosion that an enemy copies at a crash, kept off the field.
         GameObject boom = new GameObject("Boom");
         boom.transform.position = new Vector3(5000, -1000, 0);
         Vector3[] enemyStarts = { new Vector3(1000, 17, 0), new Vector3(-1000, 17, 0), new Vector3(0, 17, 1000), new Vector3(0, 17, -1000) };
@@ -99,7 +100,7 @@ public static class Scenes
             enemy.AddComponent<EnemyMovement>().boomObject = boom;
             enemies[i] = enemy.transform;
         }
-
+        // Created last, so that the markers show where the cars stand after this frame's moves.
         Map map = new GameObject("Map").AddComponent<Map>();
         map.player = player.transform;
         GameObject playerMarker = Solid("MapPlayer", "Untagged", onMap, markerSize, true);
