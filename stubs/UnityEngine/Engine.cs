@@ -182,21 +182,24 @@ namespace UnityEngine
                     Collider a = colliders[i], b = colliders[j];
                     if ((a.isTrigger || b.isTrigger) && a.Overlaps(b) && now.Add((a, b)) && !touching.Contains((a, b)))
                     {
-                        Tell(a.gameObject, b);
-                        Tell(b.gameObject, a);
+                        Tell(a.gameObject, "OnTriggerEnter", b);
+                        Tell(b.gameObject, "OnTriggerEnter", a);
                     }
                 }
             }
             touching = now;
         }
 
-        private static void Tell(GameObject gameObject, Collider other)
+        /// <summary>
+        /// Sends the message to every script on the object.
+        /// </summary>
+        private static void Tell(GameObject gameObject, string message, params object[] args)
         {
             foreach (Component component in gameObject.components.ToArray())
             {
                 if (component is MonoBehaviour behaviour)
                 {
-                    Send(behaviour, "OnTriggerEnter", other);
+                    Send(behaviour, message, args);
                 }
             }
         }
@@ -205,13 +208,7 @@ namespace UnityEngine
         {
             objects.Remove(gameObject);
             routines.RemoveAll(r => r.owner.gameObject == gameObject);
-            foreach (Component component in gameObject.components)
-            {
-                if (component is MonoBehaviour behaviour)
-                {
-                    Send(behaviour, "OnDestroy");
-                }
-            }
+            Tell(gameObject, "OnDestroy");
         }
     }
 }

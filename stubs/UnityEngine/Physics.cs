@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's physics (Collider, RaycastHit, Physics): colliders are boxes
 // aligned with the world axes round transform.position, sized by the scene.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
