@@ -77,7 +77,7 @@ public static class Scenes
         movement.upcustomButton = Style("up");
         movement.downcustomButton = Style("down");
         movement.scoreBackground = Style("scoreBackground");
-        movement.myFont = new Font { name = "glow" };
+        movement.myFont = new Font { name = "font" };
         movement.GetFlagsSound = Sound("flag");
         Transform[] flags = new Transform[21];
         for (int i = 1; i <= 20; i++)
@@ -129,7 +129,7 @@ public static class Scenes
         board.quitButton = Style("quit");
         board.rateButton = Style("rate");
         board.nextLevelButton = Style("nextLevel");
-        board.myFont = new Font { name = "glow" };
+        board.myFont = new Font { name = "font" };
         board.buttonClickSound = Sound("click");
     }
 
@@ -141,7 +141,7 @@ public static class Scenes
         board.playAgainButton = Style("playAgain");
         board.quitButton = Style("quit");
         board.rateButton = Style("rate");
-        board.myFont = new Font { name = "glow" };
+        board.myFont = new Font { name = "font" };
         board.buttonClickSound = Sound("click");
     }
 }

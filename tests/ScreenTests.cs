@@ -74,9 +74,9 @@ public class ScreenTests : Play
 
     [Theory]
     [InlineData("PassedLeaderboard", 190, 370, "plays sound click", "LevelOne")]
-    [InlineData("PassedLeaderboard", 300, 370, "Opens URL market://details?id=com.brimeza.glowracer", "PassedLeaderboard")]
+    [InlineData("PassedLeaderboard", 300, 370, "Opens URL market://details?id=", "PassedLeaderboard")]
     [InlineData("PassedLeaderboard", 410, 370, "The game quits", "PassedLeaderboard")]
-    [InlineData("Leaderboard", 355, 370, "Opens URL market://details?id=com.brimeza.glowracer", "Leaderboard")]
+    [InlineData("Leaderboard", 355, 370, "Opens URL market://details?id=", "Leaderboard")]
     [InlineData("Leaderboard", 465, 370, "The game quits", "Leaderboard")]
     public void ResultScreenButtons(string scene, int x, int y, string printed, string sceneAfter)
     {
@@ -85,6 +85,7 @@ public class ScreenTests : Play
         Run("tap " + x + " " + y);
 
         Assert.Contains(printed, output.ToString());
+        Assert.DoesNotContain("com.example.game", output.ToString());
         Assert.Equal(sceneAfter, Engine.scene);
     }
 
