@@ -307,8 +307,13 @@ public class EnemyMovement : MonoBehaviour {
 
 	void FindPlayerEnemyCoordinates()
 	{
-		xCordPlayer = playerCord.position.x;
-		zCordPlayer = playerCord.position.z;
+		// After a crash the player is destroyed, and its last coordinates stand until the scene
+		// changes.
+		if (playerCord != null)
+		{
+			xCordPlayer = playerCord.position.x;
+			zCordPlayer = playerCord.position.z;
+		}
 		xCordEnemy = enemyCord.position.x;
 		zCordEnemy = enemyCord.position.z;
 		xCordDifference = xCordPlayer - xCordEnemy;

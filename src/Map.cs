@@ -245,6 +245,11 @@ public class Map : MonoBehaviour {
 	/// (1200, 3, 800) becomes map (-3380, 50.1, 80).
 	/// </summary>
 	void MapPlayer() {
+		// After a crash the player is destroyed, and its marker stays where it was.
+		if (player == null) {
+			return;
+		}
+
 		xCordPlayer = player.position.x;
 		// The fixed height means the source y never reaches the minimap. Cars on hills and in dips
 		// show at the same level.

@@ -141,7 +141,7 @@ public class DrivingTests : Play
     public void LastFlagSavesResultsThenAdAndPassedScreen()
     {
         Start("LevelOne");
-        Engine.objects.FindAll(o => o.tag == "enemy").ForEach(UnityEngine.Object.Destroy);
+        Engine.objects.FindAll(o => o.tag == "enemy").ForEach(o => o.transform.position = new Vector3(-5000, 17, 0));
 
         FlagsOnField().ForEach(DriveOnto);
 

@@ -29,10 +29,10 @@ public class EnemyTests : Play
         Start("LevelOne");
         GameObject player = GameObject.FindWithTag("player");
         Find("Enemy1").transform.position = player.transform.position;
+        Vector3 crash = player.transform.position + Vector3.forward * 4;
 
         Run("frames 1");
 
-        Vector3 crash = player.transform.position;
         Near(new Vector3(crash.x, 40, crash.z), Find("Boom(Clone)").transform.position);
         Assert.Null(GameObject.FindWithTag("player"));
         Run("frames 119");
@@ -62,9 +62,10 @@ public class EnemyTests : Play
             Near(MapOf(Find("Enemy" + i).transform.position), Find("MapEnemy" + i).transform.position);
         }
         flag.position = new Vector3(0, 17, 0);
-        player.transform.position = new Vector3(slot.x, 17, slot.z - 30);
         Run("frames 1");
         Near(MapOf(slot), mapFlag.transform.position);
+        player.transform.position = new Vector3(slot.x, 17, slot.z - 30);
+        Run("frames 1");
         Assert.DoesNotContain(mapFlag, Engine.objects);
     }
 

@@ -209,6 +209,7 @@ namespace UnityEngine
             objects.Remove(gameObject);
             routines.RemoveAll(r => r.owner.gameObject == gameObject);
             Tell(gameObject, "OnDestroy");
+            gameObject.left = true;
         }
     }
 }

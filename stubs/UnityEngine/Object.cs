@@ -1,14 +1,37 @@
 // Stand-in for the Unity engine's objects (Object, GameObject, Component, Transform, MonoBehaviour,
-// RequireComponent): only the members that src/ and the host call. Messages are sent by Engine.
+// RequireComponent, MissingReferenceException): only the members that src/ and the host call.
+// Messages are sent by Engine.
 using System;
 using System.Collections;
 using System.Collections.Generic;
+
+// Object keeps reference Equals: only == and != see an object that has left as null.
+#pragma warning disable CS0660, CS0661
 
 namespace UnityEngine
 {
     public class Object
     {
         public string name;
+
+        /// <summary>
+        /// As in Unity, an object that has left the scene, or a component of one, equals null.
+        /// </summary>
+        public static bool operator ==(Object a, Object b)
+        {
+            return ReferenceEquals(Gone(a) ? null : a, Gone(b) ? null : b);
+        }
+
+        public static bool operator !=(Object a, Object b)
+        {
+            return !(a == b);
+        }
+
+        private static bool Gone(Object obj)
+        {
+            GameObject gameObject = obj as GameObject ?? (obj as Component)?.gameObject;
+            return obj is null || (!(gameObject is null) && gameObject.left);
+        }
 
         /// <summary>
         /// Marks a game object destroyed; it leaves at the end of the frame, when OnDestroy runs.
@@ -45,6 +68,7 @@ namespace UnityEngine
         public readonly Transform transform;
         internal readonly List<Component> components = new List<Component>();
         internal bool destroyed;
+        internal bool left;
 
         /// <summary>
         /// A new object joins the loaded scene at once; its scripts wake in the next frame.
@@ -108,7 +132,23 @@ namespace UnityEngine
 
     public class Transform : Component
     {
-        public Vector3 position { get; set; }
+        private Vector3 place;
+
+        /// <summary>
+        /// Reading it once the object has left throws, as in Unity.
+        /// </summary>
+        public Vector3 position
+        {
+            get
+            {
+                if (this == null)
+                {
+                    throw new MissingReferenceException("The Transform of " + gameObject.name + " has been destroyed but is still read");
+                }
+                return place;
+            }
+            set { place = value; }
+        }
         public Quaternion rotation { get; set; } = Quaternion.identity;
 
         public void Translate(Vector3 translation, Space relativeTo)
@@ -143,6 +183,13 @@ namespace UnityEngine
         public RequireComponentAttribute(Type requiredComponent)
         {
             type = requiredComponent;
+        }
+    }
+
+    public class MissingReferenceException : Exception
+    {
+        public MissingReferenceException(string message) : base(message)
+        {
         }
     }
 }
