@@ -77,6 +77,7 @@ public class PlayerMovement : MonoBehaviour
 	
 	InterstitialAd interstitial;
 	private int AdmobPlayerCounter = 1;
+	private bool passedLeaderboardStarted = false;
 	
 	void OnGUI()
 	{
@@ -223,7 +224,12 @@ public class PlayerMovement : MonoBehaviour
 			PlayerPrefs.SetInt("GlowPointsKey", points);
 			PlayerPrefs.SetInt("GlowTimeKey", glowTime);
 			PlayerPrefs.SetInt("GlowLevelKey", level);
-			StartCoroutine(LoadPassedLeaderboard());
+			// flagsCount stays 0 through the wait, so the delayed scene change starts only once.
+			if(!passedLeaderboardStarted)
+			{
+				passedLeaderboardStarted = true;
+				StartCoroutine(LoadPassedLeaderboard());
+			}
 		}
 	}
 	
