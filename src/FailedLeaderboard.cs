@@ -41,7 +41,7 @@ public class FailedLeaderboard : MonoBehaviour {
 	{
 		GUI.Box(new Rect(0,0,Screen.width, Screen.height), string.Empty, backgroundTexture);
 		
-		GUI.Box(new Rect((1)*Screen.width/2 -(250)*Screen.width/800, (1)*Screen.height/2-(125)*Screen.width/800,(500)*Screen.width/800,(250)*Screen.height/480), string.Empty, FailedTexture);
+		GUI.Box(new Rect((1)*Screen.width/2 -(250)*Screen.width/800, (1)*Screen.height/2-(125)*Screen.height/480,(500)*Screen.width/800,(250)*Screen.height/480), string.Empty, FailedTexture);
 				
 		scoresGUI = new GUIStyle();
 		scoresGUI.font = myFont;

@@ -39,7 +39,7 @@ public class PassedLeaderboard : MonoBehaviour {
 	{
 		GUI.Box(new Rect(0,0,Screen.width,Screen.height),string.Empty,backgroundTexture);
 			
-		GUI.Box(new Rect(Screen.width/2-250*Screen.width/800,Screen.height/2-125*Screen.width/800,500*Screen.width/800,250*Screen.height/480),string.Empty,PassedTexture);
+		GUI.Box(new Rect(Screen.width/2-250*Screen.width/800,Screen.height/2-125*Screen.height/480,500*Screen.width/800,250*Screen.height/480),string.Empty,PassedTexture);
 		
 		scoresGUI=new GUIStyle();
 		scoresGUI.font=myFont;
