@@ -545,7 +545,7 @@ public class PlayerMovement : MonoBehaviour
 			else if(newRandomNumber == 11)
 				flag11.position = new Vector3(-925, 17, -325);
 			else if(newRandomNumber == 12)
-				flag12.position = new Vector3(750, 17, 775);
+				flag12.position = new Vector3(-750, 17, -775);
 			else if(newRandomNumber == 13)
 				flag13.position = new Vector3(-925, 17, -1350);
 			else if(newRandomNumber == 14)
