@@ -667,5 +667,7 @@ public class EnemyMovement : MonoBehaviour {
 		}
 
 		PlayerPrefs.SetInt ("GlowAdmobEnemyCounterKey", AdmobEnemyCounter);
+		// Each round requests its own interstitial, so this one is released with the scene.
+		interstitial.Destroy ();
 	}
 }

@@ -602,5 +602,7 @@ public class PlayerMovement : MonoBehaviour
 			AdmobPlayerCounter = 1;
 		}
 		PlayerPrefs.SetInt("GlowAdmobPlayerCounterKey", AdmobPlayerCounter);
+		// Each round requests its own interstitial, so this one is released with the scene.
+		interstitial.Destroy();
 	}
 }

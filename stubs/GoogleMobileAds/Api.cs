@@ -1,5 +1,6 @@
 // Stand-in for the Google Mobile Ads plug-in's interstitial ads: no ad service is reached.
-// LoadAd makes the ad loaded; Show prints that the interstitial was shown, with its unit id.
+// LoadAd makes the ad loaded; Show prints that the interstitial was shown, with its unit id;
+// Destroy releases it, so it is no longer loaded.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -27,6 +28,11 @@ namespace GoogleMobileAds.Api
         public void Show()
         {
             Console.WriteLine("Interstitial ad shown: " + adUnitId);
+        }
+
+        public void Destroy()
+        {
+            loaded = false;
         }
     }
 

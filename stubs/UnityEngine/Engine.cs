@@ -191,13 +191,14 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Sends the message to every script on the object.
+        /// Sends the message to every script on the object that has woken; as in Unity, a script
+        /// that never woke gets no OnDestroy.
         /// </summary>
         private static void Tell(GameObject gameObject, string message, params object[] args)
         {
             foreach (Component component in gameObject.components.ToArray())
             {
-                if (component is MonoBehaviour behaviour)
+                if (component is MonoBehaviour behaviour && behaviour.awoken)
                 {
                     Send(behaviour, message, args);
                 }
