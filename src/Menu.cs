@@ -25,14 +25,14 @@ public class Menu: MonoBehaviour {
 		// Square quit button in the top-right corner, 80 px per 480 px of screen height. The
 		// multiply happens in integer math first, so a 720 px tall screen gives (80*720)/480 = 120
 		// px.
-		if (GUI.Button(new Rect(Screen.width-(int)(80*Screen.height/480),0 ,(int)(80*Screen.height/480), (int)(80*Screen.height/480)),"", quitButton)){
+		if (GUI.Button(new Rect(Screen.width-80*Screen.height/480,0 ,80*Screen.height/480, 80*Screen.height/480),"", quitButton)){
 				audio.PlayOneShot(buttonClickSound, 1.0f);
 				Application.Quit();
 		}
 		
 		// Same square size as quit, anchored to the bottom-right corner by subtracting its size
 		// from the screen height.
-		if (GUI.Button(new Rect(Screen.width-(int)(80*Screen.height/480),Screen.height-(int)(80*Screen.height/480) ,(int)(80*Screen.height/480), (int)(80*Screen.height/480)),"", rateButton)){
+		if (GUI.Button(new Rect(Screen.width-80*Screen.height/480,Screen.height-80*Screen.height/480 ,80*Screen.height/480, 80*Screen.height/480),"", rateButton)){
 				audio.PlayOneShot(buttonClickSound, 1.0f);
 				// Opens the app's store listing through the market scheme, which relies on a store
 				// app on the device to handle it.
@@ -41,7 +41,7 @@ public class Menu: MonoBehaviour {
 		
 		// Play button starts at one fifteenth of the width and 30/480 of the height below centre.
 		// It is 380/800 of the width wide, so a 1280 px wide screen gives 608 px.
-		if (GUI.Button(new Rect(Screen.width/15f,Screen.height/2+(int)(30*Screen.height/480) ,(int)(380*Screen.width/800), (int)(90*Screen.height/480)),"", playButton)){
+		if (GUI.Button(new Rect(Screen.width/15f,Screen.height/2+30*Screen.height/480 ,380*Screen.width/800, 90*Screen.height/480),"", playButton)){
 				audio.PlayOneShot(buttonClickSound, 1.0f);
 				// Loads by scene name, so the scene must be named exactly LevelOne and included in
 				// the build.
