@@ -41,33 +41,33 @@ public class FailedLeaderboard : MonoBehaviour {
 	{
 		GUI.Box(new Rect(0,0,Screen.width, Screen.height), string.Empty, backgroundTexture);
 		
-		GUI.Box(new Rect((1)*Screen.width/2 -(250)*Screen.width/800, (1)*Screen.height/2-(125)*Screen.height/480,(500)*Screen.width/800,(250)*Screen.height/480), string.Empty, FailedTexture);
+		GUI.Box(new Rect(Screen.width/2-250*Screen.width/800, Screen.height/2-125*Screen.height/480,500*Screen.width/800,250*Screen.height/480), string.Empty, FailedTexture);
 				
 		scoresGUI = new GUIStyle();
 		scoresGUI.font = myFont;
 		// Font sizes scale with screen height against a 480-pixel baseline, e.g. a 960-pixel-high
 		// screen gives 25*960/480 = 50. Multiplying before dividing keeps the integer result
 		// exact.
-		scoresGUI.fontSize = (25)*Screen.height/480;
+		scoresGUI.fontSize = 25*Screen.height/480;
 		scoresGUI.normal.textColor = Color.yellow;
 		
 		LevelStatementStyle = new GUIStyle();
 		LevelStatementStyle.font = myFont;
-		LevelStatementStyle.fontSize = (25)*Screen.height/480;
+		LevelStatementStyle.fontSize = 25*Screen.height/480;
 		LevelStatementStyle.normal.textColor = Color.red;
 		
 		highScoresGUI = new GUIStyle();
 		highScoresGUI.font = myFont;
-		highScoresGUI.fontSize = (20)*Screen.height/480;
+		highScoresGUI.fontSize = 20*Screen.height/480;
 		highScoresGUI.normal.textColor = Color.cyan;
 		
-		GUI.Label(new Rect(1.15f*Screen.width/3, (1)*Screen.height/2-(70)*Screen.height/480,0,0), "HIGH SCORE" + "   " + highScore.ToString(), highScoresGUI);
+		GUI.Label(new Rect(1.15f*Screen.width/3, Screen.height/2-70*Screen.height/480,0,0), "HIGH SCORE   " + highScore.ToString(), highScoresGUI);
 		
-		GUI.Label(new Rect(1.05f*Screen.width/3, (1)*Screen.height/2-(10)*Screen.height/480,0,0), "FLAG POINTS", scoresGUI);
+		GUI.Label(new Rect(1.05f*Screen.width/3, Screen.height/2-10*Screen.height/480,0,0), "FLAG POINTS", scoresGUI);
 		
-		GUI.Label(new Rect(1.15f*Screen.width/3, (1)*Screen.height/2+(50)*Screen.height/480,0,0), "LEVEL " + level.ToString() + " FAILED!", LevelStatementStyle);
+		GUI.Label(new Rect(1.15f*Screen.width/3, Screen.height/2+50*Screen.height/480,0,0), "LEVEL " + level.ToString() + " FAILED!", LevelStatementStyle);
 				
-		GUI.Label(new Rect(1.85f*Screen.width/3, (1)*Screen.height/2-(10)*Screen.height/480,0,0), points.ToString(), scoresGUI);
+		GUI.Label(new Rect(1.85f*Screen.width/3, Screen.height/2-10*Screen.height/480,0,0), points.ToString(), scoresGUI);
 		
 		if(GUI.Button(new Rect(Screen.width/2 - 160*Screen.height/480, 3*(Screen.height/4), 100*Screen.height/480, 100*Screen.height/480), string.Empty, playAgainButton))
         {
